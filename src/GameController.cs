@@ -80,7 +80,7 @@ public class GameController : MonoBehaviour {
                 menu.btRanking.interactable = true;
                 menu.btConquistas.interactable = true;
                 // Enviar score para o ranking
-                Social.ReportScore(Highscore, "LEADERBOARD_ID", (bool sucesso) => { });
+                Social.ReportScore(Highscore, corridadebarcoinfinita.leaderboard_ranking_geral, (bool sucesso) => { });
             }
             else
             {
@@ -158,51 +158,51 @@ public class GameController : MonoBehaviour {
     {
         if (scoreAtual >= 1000)
         {
-            Social.ReportProgress("ACHIEVEMENT_ROOKIE_RUNNER_ID", 100.0f, (bool success) =>{ });
+            Social.ReportProgress(corridadebarcoinfinita.achievement_1000_points_in_one_run, 100.0f, (bool success) =>{ });
         }
         if (scoreAtual >= 3000)
         {
-            Social.ReportProgress("ACHIEVEMENT_JUNIOR_RUNNER_ID", 100.0f, (bool success) => { });
+            Social.ReportProgress(corridadebarcoinfinita.achievement_3000_points_in_one_run, 100.0f, (bool success) => { });
         }
         if (scoreAtual >= 5000)
         {
-            Social.ReportProgress("ACHIEVEMENT_PROFESSIONAL_RUNNER_ID", 100.0f, (bool success) => { });
+            Social.ReportProgress(corridadebarcoinfinita.achievement_5000_points_in_one_run, 100.0f, (bool success) => { });
         }
         if (scoreAtual >= 10000)
         {
-            Social.ReportProgress("ACHIEVEMENT_EXPERT_RUNNER_ID", 100.0f, (bool success) => { });
+            Social.ReportProgress(corridadebarcoinfinita.achievement_10000_points_in_one_run, 100.0f, (bool success) => { });
         }
 
         if (numTotalEstrelas >= 1000)
         {
-            Social.ReportProgress("ACHIEVEMENT_ROOKIE_STAR_COLLECTOR_ID", 100.0f, (bool success) => { });
+            Social.ReportProgress(corridadebarcoinfinita.achievement_have_1000_stars, 100.0f, (bool success) => { });
         }
         if (numTotalEstrelas >= 3000)
         {
-            Social.ReportProgress("ACHIEVEMENT_JUNIOR_STAR_COLLECTOR_ID", 100.0f, (bool success) => { });
+            Social.ReportProgress(corridadebarcoinfinita.achievement_have_3000_stars, 100.0f, (bool success) => { });
         }
         if (numTotalEstrelas >= 5000)
         {
-            Social.ReportProgress("ACHIEVEMENT_PROFESSIONAL_STAR_COLLECTOR_ID", 100.0f, (bool success) => { });
+            Social.ReportProgress(corridadebarcoinfinita.achievement_have_5000_stars, 100.0f, (bool success) => { });
         }
         if (numTotalEstrelas >= 10000)
         {
-            Social.ReportProgress("ACHIEVEMENT_EXPERT_STAR_COLLECTOR_ID", 100.0f, (bool success) => { });
+            Social.ReportProgress(corridadebarcoinfinita.achievement_have_10000_stars, 100.0f, (bool success) => { });
         }
 
         if (nivelIma == 5)
         {
-            Social.ReportProgress("ACHIEVEMENT_STAR_MAGNET_MAX_LEVEL_ID", 100.0f, (bool success) => { });
+            Social.ReportProgress(corridadebarcoinfinita.achievement_mega_attractor_of_stars, 100.0f, (bool success) => { });
         }
         if (nivelX2 == 5)
         {
-            Social.ReportProgress("ACHIEVEMENT_STAR_X2_MAX_LEVEL_ID", 100.0f, (bool success) => { });
+            Social.ReportProgress(corridadebarcoinfinita.achievement_mega_stars_multiplier, 100.0f, (bool success) => { });
         }
     }
     // Método que envia o score atual para o ranking global do jogo
     public void enviarScoreParaRanking(int score)
     {
-        Social.ReportScore(score, "LEADERBOARD_ID", (bool success) => {});
+        Social.ReportScore(score, corridadebarcoinfinita.leaderboard_ranking_geral, (bool success) => {});
         
     }
     // Métodos "GET e SET" da classe
