@@ -124,11 +124,10 @@ public class Cena
     public void Enviar(string objeto, string metodo, string arg = null)
     {
         GameObject alvo = Achar(objeto) ?? throw new ArgumentException("no scene object " + objeto);
-        GameObject outro = arg == null ? null : Achar(arg);
         object valor = arg;
         if (int.TryParse(arg, out int i)) valor = i;
         else if (float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out float x)) valor = x;
-        else if (outro?.GetComponent<Collider>() != null) valor = outro.GetComponent<Collider>();
+        else if (arg != null && Achar(arg)?.GetComponent<Collider>() is Collider c) valor = c;
         if (metodo.StartsWith("OnTrigger") && !(alvo.GetComponent<Collider>()?.enabled == true && (valor as Collider)?.enabled == true))
         {
             Console.WriteLine("(no contact: a Collider is off)");

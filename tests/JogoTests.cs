@@ -264,11 +264,9 @@ public class JogoTests
         Assert.True(cena.menu.imaUI.activeSelf);
 
         cena.Frames(5 * 60);
-        Assert.False(FindCollider("Ima").enabled);
+        Assert.False(GameObject.FindObjectOfType<ColliderIma>().GetComponent<Collider>().enabled);
         Assert.False(cena.menu.imaUI.activeSelf);
     }
-
-    static Collider FindCollider(string nome) => EngineHost.Objects.First(g => g.name == nome).GetComponent<Collider>();
 
     [Fact]
     public void AchievementsReachPlayGamesUnderTheirIds()
