@@ -41,8 +41,8 @@ public class newGame : MonoBehaviour {
     public void startNewGame()
     {
         DestroyCenario();
-        cenarioStartInstanciado = (GameObject)Instantiate(CenarioStart, posicao);
-        PlayerInstanciado = (GameObject)Instantiate(Player, posicao);
+        cenarioStartInstanciado = Instantiate(CenarioStart, posicao);
+        PlayerInstanciado = Instantiate(Player, posicao);
         GameObject.FindGameObjectWithTag("GameController").GetComponent<Player>().alterLinha(0);
     }
 
