@@ -599,7 +599,7 @@ public class Menu : MonoBehaviour {
     }
 
     /// <summary>
-    /// Restarts with the boat already instantiated by newGame, without re-reading the current
+    /// Restarts with the boat that newGame read last, without re-reading the current
     /// selection.
     /// </summary>
     public void btGAMEOVER_JogarNovamente()

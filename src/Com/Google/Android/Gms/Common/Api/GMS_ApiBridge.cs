@@ -9,7 +9,7 @@ namespace Com.Google.Android.Gms.Common.Api
 	}
 
 	/// <summary>
-	/// A class modelling com.google.android.gms.common.api.Result.ResultCallback.
+	/// A class modelling com.google.android.gms.common.api.ResultCallback.
 	/// </summary>
 	public interface ResultCallback<R> where R : Result
 	{
