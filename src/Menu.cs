@@ -570,6 +570,8 @@ public class Menu : MonoBehaviour {
     public void btPAUSE_Continuar()
     {
         AtivarGameHUDUI();
+        imaUI.SetActive(activeConterIma);
+        x2UI.SetActive(activeConterX2);
         x = !x;
         p.Jogando(true);
         p.PlayerCanMove(true);

@@ -115,7 +115,8 @@ public class Player : MonoBehaviour {
 
         if (inGame == true)
         {
-            PlayerPrefab.gameObject.transform.Translate(new Vector3(0, 0, velocidadeAtual));
+            // velocidadeAtual é a distância de um quadro a 60 quadros por segundo
+            PlayerPrefab.gameObject.transform.Translate(new Vector3(0, 0, velocidadeAtual * 60 * Time.deltaTime));
             // A camera seguinte segue o player
             follow.transform.SetPositionAndRotation(new Vector3(PlayerPrefab.transform.position.x, 0 , 0), Quaternion.Euler(new Vector3(0, 90, 0)));
         }
@@ -123,16 +124,16 @@ public class Player : MonoBehaviour {
         // Esse IF funciona como LERP lento que posiciona o barco na linha atual
         if (linhaAtual == -1)
         {
-            linhaAtualTransform.transform.position = Vector3.Lerp(linhaAtualTransform.position, new Vector3(linhaEsquerda.position.x, linhaEsquerda.position.y, linhaEsquerda.position.z), 0.25f);
+            linhaAtualTransform.transform.position = Vector3.Lerp(linhaAtualTransform.position, new Vector3(linhaEsquerda.position.x, linhaEsquerda.position.y, linhaEsquerda.position.z), 0.25f * 60 * Time.deltaTime);
             
         }
         else if (linhaAtual == 1)
         {
-            linhaAtualTransform.transform.position = Vector3.Lerp(linhaAtualTransform.position, new Vector3(linhaDireita.position.x, linhaDireita.position.y, linhaDireita.position.z), 0.25f);
+            linhaAtualTransform.transform.position = Vector3.Lerp(linhaAtualTransform.position, new Vector3(linhaDireita.position.x, linhaDireita.position.y, linhaDireita.position.z), 0.25f * 60 * Time.deltaTime);
         }
         else
         {
-            linhaAtualTransform.transform.position = Vector3.Lerp(linhaAtualTransform.position, new Vector3(linhaMeio.position.x, linhaMeio.position.y, linhaMeio.position.z), 0.25f);
+            linhaAtualTransform.transform.position = Vector3.Lerp(linhaAtualTransform.position, new Vector3(linhaMeio.position.x, linhaMeio.position.y, linhaMeio.position.z), 0.25f * 60 * Time.deltaTime);
         }
 
         // Scripts que controlam o tempo que os powerups devem ficar ativos
@@ -259,6 +260,7 @@ public class Player : MonoBehaviour {
     {
         Vector3 playerPosition = linhaAtualTransform.transform.position;
         playerPosition.Set(linhaDireita.position.x, linhaDireita.position.y, linhaDireita.position.z);
+        linhaAtualTransform.transform.position = playerPosition;
         
     }
     // Métodos de SET que definem se o player esta indo para a esquerda ou direita
@@ -349,6 +351,9 @@ public class Player : MonoBehaviour {
         timeCounterX2 = 0;
         contadorIma = false;
         contadorX2 = false;
+        imaAtivo = false;
+        x2Ativo = false;
+        FindObjectOfType<ColliderIma>().imaAtivo(false);
     }
 
     // Métodos que verificam a quantidade de estrelas coletadas, e soma no score do jogador, para cada estrela coletada

@@ -70,6 +70,9 @@ public class JogoTests
         cena.Frames(60);
         Assert.Equal(10f, cena.gc.k, 0.01f);
         Assert.Equal(18f, cena.Barco.transform.position.x - x, 0.1f);
+        x = cena.Barco.transform.position.x;
+        for (int i = 0; i < 30; i++) EngineHost.Step(1 / 30f);
+        Assert.Equal(18f, cena.Barco.transform.position.x - x, 0.1f);
 
         cena.gc.k = 500;
         cena.Frames(60);
@@ -158,6 +161,7 @@ public class JogoTests
     {
         Cena cena = Jogando();
         Enviar(cena, "CreateCenario", "OnTriggerExit", "Cenario");
+        Enviar(cena, "GameController", "imaPowerUp");
         Enviar(cena, "Menu", "btHUD_Pause");
         float x = cena.Barco.transform.position.x;
         cena.Frames(30);
@@ -167,6 +171,7 @@ public class JogoTests
         Enviar(cena, "Menu", "btPAUSE_Continuar");
         Assert.True(cena.menu.GameHUD_CANVAS.enabled);
         Assert.True(cena.Barco.transform.position.x > x);
+        Assert.True(cena.menu.imaUI.activeSelf);
 
         cena.gc.numTotalEstrelas = 7;
         Enviar(cena, "Menu", "btHUD_Pause");
@@ -182,8 +187,12 @@ public class JogoTests
     {
         Cena cena = Jogando();
         cena.Frames(60);
+        Enviar(cena, "GameController", "imaPowerUp");
+        Enviar(cena, "GameController", "X2PowerUp");
         Enviar(cena, "Obstaculo", "OnTriggerEnter", "Barco");
         Enviar(cena, "Menu", "btGAMEOVER_JogarNovamente");
+        Assert.False(cena.p.isX2Ative());
+        Assert.False(GameObject.FindObjectOfType<ColliderIma>().GetComponent<Collider>().enabled);
         Assert.True(cena.menu.GameHUD_CANVAS.enabled);
         Assert.Equal(0, cena.gc.scoreAtual);
         Assert.True(cena.Barco.transform.position.x < 1);
