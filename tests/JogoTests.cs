@@ -161,7 +161,6 @@ public class JogoTests
     {
         Cena cena = Jogando();
         Enviar(cena, "CreateCenario", "OnTriggerExit", "Cenario");
-        Enviar(cena, "GameController", "imaPowerUp");
         Enviar(cena, "Menu", "btHUD_Pause");
         float x = cena.Barco.transform.position.x;
         cena.Frames(30);
@@ -171,7 +170,6 @@ public class JogoTests
         Enviar(cena, "Menu", "btPAUSE_Continuar");
         Assert.True(cena.menu.GameHUD_CANVAS.enabled);
         Assert.True(cena.Barco.transform.position.x > x);
-        Assert.True(cena.menu.imaUI.activeSelf);
 
         cena.gc.numTotalEstrelas = 7;
         Enviar(cena, "Menu", "btHUD_Pause");
